@@ -115,7 +115,7 @@ namespace CydaRio
 
             // Each new pass starts sorted by MAC. Setting SortedColumn here lets a later header
             // click on the same column flip the direction.
-            var sortColumn = panelGrid.Columns["MACAddress"];
+            var sortColumn = panelGrid.Columns["MacAddress"];
             sortColumn.HeaderCell.SortGlyphDirection = SortOrder.Ascending;
             panelGrid.Sort(sortColumn, System.ComponentModel.ListSortDirection.Ascending);
             // Shading depends on row position, so it is redone after every sort.
