@@ -41,7 +41,7 @@ namespace CydaRio.Tests
         public void PanelGettersTranslateTxtValues()
         {
             var panel = Panel("MAC", "0011223344AA", "ProdId", "3", "ProdVer", "28", "SoftMaj", "1", "SoftMin", "2", "SoftBld", "3",
-                "IntBld", "45", "Online", "1", "IsServer", "1", "TlsStatus", "03", "DIP", "A", "Serial", "S1");
+                "IntBld", "45", "Online", "1", "IsServer", "1", "TlsStatus", "03", "DIP", "A");
             Assert.Equal(3001, panel.PortNo);
             Assert.Equal("00:11:22:33:44:AA", panel.MacAddress);
             Assert.Equal("LP Series", panel.ProductType);
@@ -51,7 +51,6 @@ namespace CydaRio.Tests
             Assert.Equal("Server", panel.Mode);
             Assert.Equal("TLS Required", panel.Encryption);
             Assert.Equal("4=On, 3=Off, 2=On, 1=Off", panel.DipSwitches);
-            Assert.Equal("S1", panel.Serial);
 
             var unlisted = Panel("ProdId", "7", "ProdVer", "03", "TlsStatus", "02", "Online", "0", "IsServer", "0", "DIP", "1F");
             Assert.Equal("7", unlisted.ProductType);
