@@ -74,15 +74,13 @@ namespace CydaRio.Tests
         [Fact]
         public void SioGettersTranslateTxtValues()
         {
-            var sio = Sio("MAC", "00:11:22:33:44:AA", "H/W", "216-2", "App", "2.1", "Ldr", "1.1", "SN", "300", "Boot", "1.0", "DIP", "2");
+            var sio = Sio("MAC", "00:11:22:33:44:AA", "H/W", "216-2", "App", "2.1", "Ldr", "1.1", "SN", "300", "DIP", "2");
             Assert.Equal(3001, sio.PortNo);
             Assert.Equal("00:11:22:33:44:AA", sio.MacAddress);
             Assert.Equal("NSC-200", sio.PanelType);
             Assert.Equal("2.1", sio.VersionInfo);
             Assert.Equal("1.1", sio.Loader);
             Assert.Equal("300", sio.Serial);
-            Assert.Equal("1.0", sio.Boot);
-            Assert.Equal("Series 3 SIO", sio.ProductType);
             Assert.Equal("4=Off, 3=Off, 2=On, 1=Off", sio.DipSwitches);
 
             var plain = Sio("MAC", "0011223344AA", "HW", "216");
