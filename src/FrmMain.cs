@@ -36,95 +36,101 @@ namespace CydaRio
         {
             btnDiscover.Enabled = false;
 
-            if (panelGrid.DataSource != null)
+            try
             {
-                // The grid is detached first, so emptying the old list does not update a grid
-                // still bound to it. Either list type may be left from the last pass.
-                var source = panelGrid.DataSource;
-                panelGrid.DataSource = null;
-                if (source is SortedBindingList<MercuryPanelProperties>)
+                if (panelGrid.DataSource != null)
                 {
-                    (source as SortedBindingList<MercuryPanelProperties>).Clear();
+                    // The grid is detached first, so emptying the old list does not update a grid
+                    // still bound to it. Either list type may be left from the last pass.
+                    var source = panelGrid.DataSource;
+                    panelGrid.DataSource = null;
+                    if (source is SortedBindingList<MercuryPanelProperties>)
+                    {
+                        (source as SortedBindingList<MercuryPanelProperties>).Clear();
+                    }
+                    else
+                    {
+                        (source as SortedBindingList<MercurySioProperties>)?.Clear();
+                    }
+                }
+                panelGrid.Rows.Clear();
+
+                this.UseWaitCursor = true;
+                var maxWait = (int)numMaxWait.Value;
+
+                // Index 0 is "Panels"; any other index takes the subcontroller branch.
+                if (cbxDiscoveryType.SelectedIndex == 0)
+                {
+                    // Panels
+
+                    panelGrid.Columns["Status"].Visible = true;
+                    // Panel rows have status, mode, encryption and notes but no Boot or Loader values.
+                    panelGrid.Columns["Mode"].Visible = true;
+                    panelGrid.Columns["EncryptMode"].Visible = true;
+                    panelGrid.Columns["Notes"].Visible = true;
+
+                    panelGrid.Columns["Boot"].Visible = false;
+                    panelGrid.Columns["Loader"].Visible = false;
+
+                    var timeout = TimeSpan.FromSeconds(maxWait);
+
+                    var panels = new List<MercuryPanelProperties>();
+                    // numMaxWait sets the scan time in seconds; 2 and 2000 are the retry count and the
+                    // delay between retries in milliseconds.
+                    foreach (var host in await ZeroconfResolver.ResolveAsync("_msp2._tcp.local.", timeout, 2, 2000))
+                    {
+                        panels.Add(new MercuryPanelProperties(host));
+                    }
+
+                    var bindingList = new SortedBindingList<MercuryPanelProperties>(panels);
+
+                    panelGrid.DataSource = bindingList;
                 }
                 else
                 {
-                    (source as SortedBindingList<MercurySioProperties>)?.Clear();
+                    // Series 3s
+
+                    panelGrid.Columns["Status"].Visible = false;
+                    // Subcontroller rows carry no status, mode, encryption or notes, so those columns
+                    // are hidden.
+                    panelGrid.Columns["Mode"].Visible = false;
+                    panelGrid.Columns["EncryptMode"].Visible = false;
+                    panelGrid.Columns["Notes"].Visible = false;
+
+                    panelGrid.Columns["Boot"].Visible = true;
+                    panelGrid.Columns["Loader"].Visible = true;
+
+                    var timeout = TimeSpan.FromSeconds(maxWait);
+
+                    var panels = new List<MercurySioProperties>();
+                    foreach (var host in await ZeroconfResolver.ResolveAsync("_msp1._tcp.local.", timeout, 2, 2000))
+                    {
+                        panels.Add(new MercurySioProperties(host));
+                    }
+
+                    var bindingList = new SortedBindingList<MercurySioProperties>(panels);
+
+                    panelGrid.DataSource = bindingList;
                 }
+                panelGrid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
+                lblRowCount.Text = string.Format("Rows: {0}", panelGrid.RowCount);
+
+                // Each new pass starts sorted by MAC. Setting SortedColumn here lets a later header
+                // click on the same column flip the direction.
+                var sortColumn = panelGrid.Columns["MacAddress"];
+                sortColumn.HeaderCell.SortGlyphDirection = SortOrder.Ascending;
+                panelGrid.Sort(sortColumn, System.ComponentModel.ListSortDirection.Ascending);
+                // Shading depends on row position, so it is redone after every sort.
+                RepaintRows();
+                // Ctrl+C copies the selected rows with a header line.
+                panelGrid.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableAlwaysIncludeHeaderText;
             }
-            panelGrid.Rows.Clear();
-
-            this.UseWaitCursor = true;
-            var maxWait = (int)numMaxWait.Value;
-
-            // Index 0 is "Panels"; any other index takes the subcontroller branch.
-            if (cbxDiscoveryType.SelectedIndex == 0)
+            finally
             {
-                // Panels
-
-                panelGrid.Columns["Status"].Visible = true;
-                // Panel rows have status, mode, encryption and notes but no Boot or Loader values.
-                panelGrid.Columns["Mode"].Visible = true;
-                panelGrid.Columns["EncryptMode"].Visible = true;
-                panelGrid.Columns["Notes"].Visible = true;
-
-                panelGrid.Columns["Boot"].Visible = false;
-                panelGrid.Columns["Loader"].Visible = false;
-
-                var timeout = TimeSpan.FromSeconds(maxWait);
-
-                var panels = new List<MercuryPanelProperties>();
-                // numMaxWait sets the scan time in seconds; 2 and 2000 are the retry count and the
-                // delay between retries in milliseconds.
-                foreach (var host in await ZeroconfResolver.ResolveAsync("_msp2._tcp.local.", timeout, 2, 2000))
-                {
-                    panels.Add(new MercuryPanelProperties(host));
-                }
-
-                var bindingList = new SortedBindingList<MercuryPanelProperties>(panels);
-
-                panelGrid.DataSource = bindingList;
+                // Also when the resolver throws, so a failed pass still allows the next one.
+                btnDiscover.Enabled = true;
+                this.UseWaitCursor = false;
             }
-            else
-            {
-                // Series 3s
-
-                panelGrid.Columns["Status"].Visible = false;
-                // Subcontroller rows carry no status, mode, encryption or notes, so those columns
-                // are hidden.
-                panelGrid.Columns["Mode"].Visible = false;
-                panelGrid.Columns["EncryptMode"].Visible = false;
-                panelGrid.Columns["Notes"].Visible = false;
-
-                panelGrid.Columns["Boot"].Visible = true;
-                panelGrid.Columns["Loader"].Visible = true;
-
-                var timeout = TimeSpan.FromSeconds(maxWait);
-
-                var panels = new List<MercurySioProperties>();
-                foreach (var host in await ZeroconfResolver.ResolveAsync("_msp1._tcp.local.", timeout, 2, 2000))
-                {
-                    panels.Add(new MercurySioProperties(host));
-                }
-
-                var bindingList = new SortedBindingList<MercurySioProperties>(panels);
-
-                panelGrid.DataSource = bindingList;
-            }
-            panelGrid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
-            lblRowCount.Text = string.Format("Rows: {0}", panelGrid.RowCount);
-
-            // Each new pass starts sorted by MAC. Setting SortedColumn here lets a later header
-            // click on the same column flip the direction.
-            var sortColumn = panelGrid.Columns["MacAddress"];
-            sortColumn.HeaderCell.SortGlyphDirection = SortOrder.Ascending;
-            panelGrid.Sort(sortColumn, System.ComponentModel.ListSortDirection.Ascending);
-            // Shading depends on row position, so it is redone after every sort.
-            RepaintRows();
-            // Ctrl+C copies the selected rows with a header line.
-            panelGrid.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableAlwaysIncludeHeaderText;
-
-            btnDiscover.Enabled = true;
-            this.UseWaitCursor = false;
         } // btnDiscover_Click
 
 
@@ -224,7 +230,12 @@ namespace CydaRio
             {
                 try
                 {
-                    Clipboard.SetDataObject(this.panelGrid.GetClipboardContent());
+                    // With no row selected there is nothing to copy, and no content to set.
+                    var content = this.panelGrid.GetClipboardContent();
+                    if (content != null)
+                    {
+                        Clipboard.SetDataObject(content);
+                    }
                 }
                 catch (System.Runtime.InteropServices.ExternalException)
                 {

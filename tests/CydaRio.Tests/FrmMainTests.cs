@@ -76,6 +76,28 @@ namespace CydaRio.Tests
         }
 
         [Fact]
+        public void FailedPassLeavesDiscoverReady()
+        {
+            Ui.Run(form =>
+            {
+                // With no route for multicast, every query of the resolver fails.
+                Process.Start("ip", "route del 224.0.0.0/4 dev lo").WaitForExit();
+                try
+                {
+                    Ui.Discover(form, "Panels");
+                }
+                finally
+                {
+                    Process.Start("ip", "route add 224.0.0.0/4 dev lo").WaitForExit();
+                }
+                Assert.False(form.UseWaitCursor);
+
+                Ui.Discover(form, "Panels");
+                Assert.Equal("Rows: 4", Ui.Get<Label>(form, "lblRowCount").Text);
+            });
+        }
+
+        [Fact]
         public void PassEndsSortedByMacWithEvenRowsShaded()
         {
             Ui.Run(form =>
@@ -138,6 +160,8 @@ namespace CydaRio.Tests
             {
                 var grid = Ui.Discover(form, "Panels");
                 grid.ClearSelection();
+                // With nothing selected, Ctrl+C copies nothing and must not throw.
+                Ui.Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C));
                 grid.Rows[1].Selected = true;
 
                 Ui.Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C));
